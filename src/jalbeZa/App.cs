@@ -1,0 +1,7 @@
+using System.Windows;
+namespace jalbeZa
+{
+    public partial class App : Application
+    {
+    }
+}
