@@ -62,7 +62,10 @@ namespace jalbeZa
         private void cdButton_Click(object sender, EventArgs e)
         {
             if (this.cdButton.isClickEvent)
-                this.cdButton.MaxCounter = Convert.ToDouble(this.textBox1.Text);
+            {
+                if (double.TryParse(this.textBox1.Text, out double counter))
+                    this.cdButton.MaxCounter = counter;
+            }
             else
                 MessageBox.Show("冷却完成");
         }
