@@ -54,7 +54,7 @@ namespace jalbeZa
                 this.rotateButtonN.Value = (int)(defaultDevice.AudioEndpointVolume.MasterVolumeLevelScalar * 100);
                 this.rotateButtonN.valueChange += delegate(object btnSender, EventArgs btnEvent)
                 {
-                    defaultDevice.AudioEndpointVolume.MasterVolumeLevelScalar = ((float)(rotateButtonN.Value / 100f));
+                    defaultDevice.AudioEndpointVolume.MasterVolumeLevelScalar = rotateButtonN.Value / 100f;
                 };
             }
         }
